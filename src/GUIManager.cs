@@ -61,7 +61,7 @@ public class GUIManager : MonoBehaviour {
 		// a device.
 		if (PlayerPrefs.GetInt ("isFirst") == 0) {
 			PlayerPrefs.SetInt ("isFirst", 1);
-			PlayerPrefs.SetInt ("unlockedLevels", 1);
+			PlayerPrefs.SetInt ("UnlockedLevels", 1);
 		}
 
 		// Reads the count MissionComplete saves under this key; when nothing has been saved yet, 7
@@ -143,7 +143,7 @@ public class GUIManager : MonoBehaviour {
 		for (int i = 0; i < Levelsimages.Length; i++) {
 			Levelsimages [i].SetActive (false);
 		}
-		Levelsimages [	StaticVariables.currLevel = 1].SetActive (true);
+		Levelsimages [	StaticVariables.currLevel].SetActive (true);
 	
 		Instructiontext.text = "Sample text for car pickup";
 
@@ -245,7 +245,7 @@ public class GUIManager : MonoBehaviour {
 		for (int i = 0; i < Levelsimages.Length; i++) {
 			Levelsimages [i].SetActive (false);
 		}
-		Levelsimages [StaticVariables.currLevel = 0].SetActive (true);
+		Levelsimages [StaticVariables.currLevel].SetActive (true);
 		Instructiontext.text = "sample text for car pickup";
 		enemiesnumber = 4;
 	}
@@ -265,7 +265,7 @@ public class GUIManager : MonoBehaviour {
 		for (int i = 0; i < Levelsimages.Length; i++) {
 			Levelsimages [i].SetActive (false);
 		}
-		Levelsimages [StaticVariables.currLevel = 0].SetActive (true);
+		Levelsimages [StaticVariables.currLevel].SetActive (true);
 		Instructiontext.text = "sample text for car pickup";
 		enemiesnumber = 5;
 	}
@@ -285,7 +285,7 @@ public class GUIManager : MonoBehaviour {
 		for (int i = 0; i < Levelsimages.Length; i++) {
 			Levelsimages [i].SetActive (false);
 		}
-		Levelsimages [StaticVariables.currLevel = 0].SetActive (true);
+		Levelsimages [StaticVariables.currLevel].SetActive (true);
 		Instructiontext.text = "sample text for car pickup";
 		enemiesnumber = 6;
 	}

@@ -31,10 +31,10 @@ public class TaxiMovements : MonoBehaviour {
 			RCCMainCamera.SetActive (false);
 			OtherCamera.SetActive (true);
 			CameraHold = 6f;
+			moveTaxi = true;
 		
 		} else if(moveTaxi == true) {
-			// Once moveTaxi is true again, the car stays frozen on the other camera for another 6
-			// seconds before control returns. Nothing in this class sets moveTaxi back to true.
+			// The car stays frozen on the other camera for 6 seconds before control returns.
 			CameraHold -= Time.deltaTime;
 			if (CameraHold < 0) {
 		
@@ -48,6 +48,7 @@ public class TaxiMovements : MonoBehaviour {
 	void OnTriggerEnter(Collider Col){
 		if (Col.gameObject.tag == "PickPoint1") {
 			moveTaxi = false;
+			pickPoint.SetActive (false);
 			dropPoint.SetActive (true);
 		}
 		if (Col.gameObject.tag == "DropPoint1") {
