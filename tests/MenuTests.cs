@@ -93,6 +93,8 @@ public class MenuTests : Game {
 		Assert.True (Active ("MainMenuPanel"));
 		Do ("click GUIManager OnQuit", "wait 0.02");
 		Assert.True (Active ("QuitPanel"));
+		Do ("click GUIManager NoBtn");
+		Assert.False (Active ("QuitPanel"));
 		Do ("click GUIManager QuitNo", "click GUIManager StartLevel", "wait 0.02");
 		Assert.Equal (GameManager.MainStates.GAME, State ());
 		Do ("click GUIManager QuitYes");
