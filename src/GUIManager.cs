@@ -529,7 +529,7 @@ public class GUIManager : MonoBehaviour {
 
 		// The activeSelf guards make each branch toggle panels once, when the state is entered.
 		// PAUSE and GAMEOVER have no guard and are reapplied every frame.
-		if (GameManager.Instance.mainstate == GameManager.MainStates.MENU && !mainMenuObj.activeSelf) {
+		if (GameManager.Instance.mainstate == GameManager.MainStates.MENU && (!mainMenuObj.activeSelf || quitObj.activeSelf)) {
 			gameHUDObj.SetActive (false);
 			mainMenuObj.SetActive (true);
 			missionselectionObj.SetActive (false);

@@ -111,6 +111,7 @@ public class MenuTests : Game {
 		Assert.Equal (GameManager.MainStates.QUIT, State ());
 		Do ("key Escape", "wait 0.02");
 		Assert.Equal (GameManager.MainStates.MENU, State ());
+		Assert.False (Active ("QuitPanel"));
 		Do ("click GUIManager OnPlayInMenu", "key Escape", "wait 0.02");
 		Assert.Equal (GameManager.MainStates.MENU, State ());
 		Do ("click GUIManager OnOptions", "key Escape", "wait 0.02");
