@@ -28,7 +28,7 @@ public class traffic_car : MonoBehaviour {
 			float dist3 = Vector3.Distance (car1.position, endPoint.position);
 			// Turns within 1 unit of the end, so a large step cannot overshoot and miss the check.
 			if (dist3 <= 1) {
-				car1.rotation = Quaternion.Euler (0, 182, 0);
+				car1.rotation = Quaternion.Euler (0, 180, 0);
 				isForward = false;
 				isBackward = true;
 				isRotate = true;

@@ -111,7 +111,7 @@ public class GameplayTests : Game {
 	public void TrafficCarTurnsAtTheEndAndComesBack ()
 	{
 		Do ("wait 10");
-		Assert.Equal (182, Yaw ("TrafficCar"));
+		Assert.Equal (180, Yaw ("TrafficCar"));
 		Assert.True (Position ("TrafficCar").z < 99);
 		Do ("wait 10");
 		Assert.Equal (0, Yaw ("TrafficCar"));
