@@ -58,11 +58,10 @@ public class DirectionalArrow : MonoBehaviour
 					transform.LookAt (pickUp.position);
 					isPickUp=true;
 				}
-				// Once the pickup deactivates, the arrow follows the drop point for good.
+				// Once the pickup deactivates, the arrow follows the first active drop point for good.
 				if(!pickUp.gameObject.activeInHierarchy)
 				{
 					FindActiveDropPoint();
-					isPickUp=false;
 				}
 			}
 			else
