@@ -24,7 +24,7 @@ public class DirectionalArrow : MonoBehaviour
 		for (int i = 0; i < pickPoint.Length; i++) {
 			if(pickPoint[i].gameObject.activeInHierarchy)
 			{
-				pickUp=pickPoint[i].transform;
+				pickUp=pickPoint[i];
 				print ("Pick: "+pickUp.gameObject.name);
 				isPickUp=true;
 				canPickUp=true;
@@ -39,7 +39,7 @@ public class DirectionalArrow : MonoBehaviour
 		for (int i = 0; i < dropPoint.Length; i++) {
 			if(dropPoint[i].gameObject.activeInHierarchy)
 			{
-					drop=dropPoint[i].transform;
+					drop=dropPoint[i];
 					print ("Drop: "+drop.gameObject.name);
 					isPickUp=false;
 					break;
