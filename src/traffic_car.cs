@@ -25,9 +25,8 @@ public class traffic_car : MonoBehaviour {
 		if (isForward) {
 			car1.position = Vector3.MoveTowards (car1.position, endPoint.position, step);
 			car1.rotation = Quaternion.Euler (0, 0, 0);
-			float dist3 = Vector3.Distance (car1.position, endPoint.position);
 			// Turns within 1 unit of the end, so a large step cannot overshoot and miss the check.
-			if (dist3 <= 1) {
+			if (Vector3.Distance (car1.position, endPoint.position) <= 1) {
 				car1.rotation = Quaternion.Euler (0, 180, 0);
 				isForward = false;
 				isBackward = true;
@@ -39,8 +38,7 @@ public class traffic_car : MonoBehaviour {
 		// back.
 		if (isBackward) {
 			car1.position = Vector3.MoveTowards (car1.position, startPoint.position, step);
-			float dist3 = Vector3.Distance (car1.position, startPoint.position);
-			if (dist3 <= 1) {
+			if (Vector3.Distance (car1.position, startPoint.position) <= 1) {
 				isForward = true;
 				isBackward = false;
 			}
